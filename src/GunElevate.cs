@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class GunElevate : MonoBehaviour {
+	public GameObject myCamera;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Copies the raw x component of the camera's quaternion. The gun's other components stay
+		// as they were.
+		float x = myCamera.transform.rotation.x;
+		Quaternion rotation = transform.rotation;
+		rotation.x = x;
+		transform.rotation = rotation;
+	}
+}

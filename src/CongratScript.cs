@@ -22,6 +22,6 @@ public class CongratScript : MonoBehaviour
 		GUI.Label (new Rect (w*0.2f, h*0.4f, w*0.8f, 150), "Button to increase challenge", myStyle);
 		// The button's left edge sits at mid-screen, so the button extends right of centre.
 		if(GUI.Button (new Rect (w*0.5f, h*0.5f, 200, 80), "Main Menu", myStyle4Button))
-			Application.LoadLevel("MainMenu");
+			Application.LoadLevel("Menu");
 	}
 }

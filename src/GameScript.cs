@@ -33,6 +33,7 @@ public class GameScript : MonoBehaviour
 	public static int ammo = 30;
 	public static int grenade = 3;
 	public static int numAliens;
+	public static int enemiesHit;
 	public static int level = 1;
 	public static int alienHealth = 1;
 	public static int alienSpeed = 1;

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Level controller whose display reads GameScript's statics rather than its own.
+/// Level controller that counts aliens and health in GameScript's statics, where the aliens and
+/// the display keep them, rather than in its own.
 /// </summary>
 public class GameScriptOld : MonoBehaviour
 {		
@@ -69,7 +70,7 @@ public class GameScriptOld : MonoBehaviour
 		// maxAliens equals the level here, so level 3 spawns 3 aliens.
 		maxAliens = level;
 		
-		numAliens = 0;
+		GameScript.numAliens = 0;
 		alienSpawned = 0;
 		nextLevelDelay = 0;
 		
@@ -84,9 +85,9 @@ public class GameScriptOld : MonoBehaviour
 			Application.LoadLevel("Menu");
 		
 		// GameOver
-		if(health <= 0)
+		if(GameScript.health <= 0)
 		{
-			health = 0;
+			GameScript.health = 0;
 			
 			nextLevelDelay += Time.deltaTime;
 			if(nextLevelDelay > 7)
@@ -97,7 +98,7 @@ public class GameScriptOld : MonoBehaviour
 		}
 		
 		// Level complete
-		if(alienSpawned - numAliens == maxAliens)
+		if(alienSpawned - GameScript.numAliens == maxAliens)
 		{
 			nextLevelDelay += Time.deltaTime;
 			if(nextLevelDelay > 8)
@@ -134,7 +135,7 @@ public class GameScriptOld : MonoBehaviour
 				position.y = yPos;
 				lastSpawned.transform.position = position;
 				
-				numAliens++;
+				GameScript.numAliens++;
 				alienSpawned++;
 				
 				// location cycles 1, 2, 3, 4 and back to 1.
@@ -156,7 +157,7 @@ public class GameScriptOld : MonoBehaviour
 		guiTextAmmo.text = GameScript.ammo+"";
 		guiTextGrenade.text = GameScript.grenade+"";
 		// Aliens still to kill. For example, maxAliens 3, 2 spawned and 1 alive gives 2.
-		remainingAliens = maxAliens - (alienSpawned - numAliens);
+		remainingAliens = maxAliens - (alienSpawned - GameScript.numAliens);
 		guiTextNumAliens.text = remainingAliens+"";
 		
 		status = "Level: "+level+"   MaxAliens: "+maxAliens+"   AlienSpeed: "+alienSpeed+"   AlienHealth: "+alienHealth;

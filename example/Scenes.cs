@@ -125,9 +125,7 @@ public static class Scenes
 	/// </summary>
 	static GameObject Alien()
 	{
-		var alien = Box(Make("Alien", Vector3.zero, typeof(BoxCollider), typeof(AlienBiped)), 200, 2, 2);
-		alien.tag = "Alien";
-		Child(alien, Make("monsterprefab", Vector3.zero, typeof(Animation)));
+		var alien = Creature("Alien", "monsterprefab", typeof(AlienBiped), 200, 2, 2);
 		var biped = alien.GetComponent<AlienBiped>();
 		biped.weaponCube = Shot("WeaponCube", typeof(WeaponCube));
 		biped.bloodSplatterSmall = Engine.MakePrefab(Make("BloodSplatterSmall", Vector3.zero));
@@ -137,14 +135,21 @@ public static class Scenes
 
 	static GameObject Boss()
 	{
-		var boss = Box(Make("AlienBoss", Vector3.zero, typeof(BoxCollider), typeof(AlienBoss)), 10, 6, 4);
-		boss.tag = "AlienBoss";
-		Child(boss, Make("CaveWorm", Vector3.zero, typeof(Animation)));
+		var boss = Creature("AlienBoss", "CaveWorm", typeof(AlienBoss), 10, 6, 4);
 		var script = boss.GetComponent<AlienBoss>();
 		script.weaponBoss = Shot("WeaponBoss", typeof(WeaponBoss));
 		script.bloodSplatterSmall = Engine.MakePrefab(Make("BloodSplatterSmall", Vector3.zero));
 		script.bloodSplatter = Splatter();
 		return Engine.MakePrefab(boss);
+	}
+
+	/// <summary>A box tagged with its name, with the script and an animated mesh child.</summary>
+	static GameObject Creature(string name, string mesh, Type script, float width, float height, float depth)
+	{
+		var creature = Box(Make(name, Vector3.zero, typeof(BoxCollider), script), width, height, depth);
+		creature.tag = name;
+		Child(creature, Make(mesh, Vector3.zero, typeof(Animation)));
+		return creature;
 	}
 
 	static Rigidbody Shot(string name, Type script)

@@ -134,26 +134,30 @@ public class MainTests
 		Assert.Null(Play.Named("Grenade"));
 	}
 
+	/// <summary>Shoots the first alien twice once it is nearer than z.</summary>
+	static void KillFirstAlienWithin(float z)
+	{
+		Assert.True(Play.Until(() => FirstAlien != null && FirstAlien.transform.position.z < z, 60));
+		Play.Fire();
+		Play.Fire();
+	}
+
 	[Fact]
 	public void DeadAlienDropsAGrenadePickupUnderTwoGrenadesWhichThePlayerWalksInto()
 	{
 		Play.Load("Main", 1);
 		GameScript.grenade = 0;
-		Assert.True(Play.Until(() => FirstAlien != null && FirstAlien.transform.position.z < 6, 60));
-		Play.Fire();
-		Play.Fire();
+		KillFirstAlienWithin(6);
 		Assert.True(Play.Until(() => GameScript.grenade == 3, 4));
 		Assert.Contains("sound pickup from Player", Engine.log);
 		Assert.Empty(Play.Tagged("PickupGrenade"));
 	}
 
 	[Fact]
-	public void AmmoPickupIsShotToCollectOrGoesAfterFifteenSeconds()
+	public void AmmoPickupIsCollectedByShootingIt()
 	{
 		Play.Load("Main", 2);
-		Assert.True(Play.Until(() => FirstAlien != null && FirstAlien.transform.position.z < 95, 30));
-		Play.Fire();
-		Play.Fire();
+		KillFirstAlienWithin(95);
 		Assert.True(Play.Until(() => Play.Tagged("PickupAmmo").Any(), 4));
 		Assert.Empty(Play.Tagged("PickupGrenade"));
 		Assert.Equal(28, GameScript.ammo);
@@ -161,29 +165,26 @@ public class MainTests
 		Assert.Equal(57, GameScript.ammo);
 		Assert.Contains("sound pickup from Fire", Engine.log);
 		Assert.Empty(Play.Tagged("PickupAmmo"));
-
-		Assert.True(Play.Until(() => FirstAlien != null && FirstAlien.transform.position.z < 95, 30));
-		Play.Fire();
-		Play.Fire();
-		Assert.True(Play.Until(() => Play.Tagged("PickupAmmo").Any(), 4));
-		var pickup = Play.Tagged("PickupAmmo")[0];
-		Host.Wait(14.9f);
-		Assert.Contains(pickup, Engine.objects);
-		Host.Wait(0.2f);
-		Assert.DoesNotContain(pickup, Engine.objects);
 	}
 
 	[Fact]
-	public void GrenadePickupGoesAfterFiveSeconds()
+	public void PickupsLeftLyingGoGrenadesAfterFiveSecondsAmmoAfterFifteen()
 	{
 		Play.Load("Main", 2);
 		GameScript.grenade = 1;
-		Assert.True(Play.Until(() => FirstAlien != null && FirstAlien.transform.position.z < 95, 30));
-		Play.Fire();
-		Play.Fire();
+		KillFirstAlienWithin(95);
 		Assert.True(Play.Until(() => Play.Tagged("PickupGrenade").Any(), 4));
 		var pickup = Play.Tagged("PickupGrenade")[0];
 		Host.Wait(4.9f);
+		Assert.Contains(pickup, Engine.objects);
+		Host.Wait(0.2f);
+		Assert.DoesNotContain(pickup, Engine.objects);
+
+		GameScript.grenade = 3;
+		KillFirstAlienWithin(95);
+		Assert.True(Play.Until(() => Play.Tagged("PickupAmmo").Any(), 4));
+		pickup = Play.Tagged("PickupAmmo")[0];
+		Host.Wait(14.9f);
 		Assert.Contains(pickup, Engine.objects);
 		Host.Wait(0.2f);
 		Assert.DoesNotContain(pickup, Engine.objects);

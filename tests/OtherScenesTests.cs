@@ -16,6 +16,7 @@ public class OtherScenesTests
 	[Fact]
 	public void PlayerEnteringTheTriggerZoneOpensTheDoor()
 	{
+		Scenes.Register();
 		Engine.Load("Zombie");
 		var door = Play.Named("door");
 		Assert.True(door.active);

@@ -101,11 +101,6 @@ namespace UnityEngine
 			playing = animation;
 			return true;
 		}
-
-		public bool IsPlaying(string name)
-		{
-			return playing == name;
-		}
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }

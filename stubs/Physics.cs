@@ -52,7 +52,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 	}
 
@@ -140,7 +139,7 @@ namespace UnityEngine
 				}
 				if (inside || near > far)
 					continue;
-				hitInfo = new RaycastHit { collider = c, distance = near, point = origin + direction * near };
+				hitInfo = new RaycastHit { collider = c, distance = near };
 			}
 			return hitInfo.collider != null;
 		}

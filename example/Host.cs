@@ -87,8 +87,9 @@ public static class Host
 	}
 
 	/// <summary>
-	/// The scene's name, the GUI drawn last frame, each GUITexture and GUIText, and each tagged
-	/// object with its position and the animation it or a child plays.
+	/// The scene's name, the GUI drawn last frame, each GUITexture and GUIText, and each other
+	/// object that is tagged or holds a script, collider or rigidbody, with its position and the
+	/// animation it or a child plays.
 	/// </summary>
 	public static void Show()
 	{
@@ -103,10 +104,10 @@ public static class Host
 			var text = g.GetComponent<GUIText>();
 			if (text != null)
 				Console.WriteLine("text " + g.name + " \"" + text.text + "\"");
-			if (g.tag == "Untagged")
+			if (texture != null || text != null || (g.tag == "Untagged" && g.GetComponent<MonoBehaviour>() == null && g.GetComponent<Collider>() == null && g.rigidbody == null))
 				continue;
-			var animation = new[] { g }.Concat(g.transform.Cast<Transform>().Select(t => t.gameObject)).Select(o => o.animation).FirstOrDefault(a => a != null);
-			Console.WriteLine(g.tag + " " + g.name + " at " + g.transform.position + (animation != null ? " playing " + animation.playing : ""));
+			var animation = new[] { g }.Concat(g.transform.Cast<Transform>().Select(t => t.gameObject)).Select(o => o.animation).FirstOrDefault(a => a != null && a.playing != null);
+			Console.WriteLine((g.tag == "Untagged" ? "" : g.tag + " ") + g.name + " at " + g.transform.position + (animation != null ? " playing " + animation.playing : ""));
 		}
 	}
 }

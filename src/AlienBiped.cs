@@ -58,9 +58,9 @@ public class AlienBiped : MonoBehaviour
 		transform.position = pos;
 		
 		if(GameScript.level >= 3){
-			// Roughly a 1 in 499 chance per frame while not already attacking, so the rate depends
-			// on frame rate.
-			if(!isAttacking && Random.Range(1,500) == 250){
+			// Roughly a 1 in 499 chance per frame while alive and not already attacking, so the rate
+			// depends on frame rate.
+			if(!isAttacking && health > 0 && Random.Range(1,500) == 250){
 				isAttacking = true;
 				StartCoroutine (Pause ());
 				alienMesh.animation.Play("attack");
@@ -87,7 +87,7 @@ public class AlienBiped : MonoBehaviour
 	public IEnumerator  Pause (){
 		isPaused = true;
 		yield return new WaitForSeconds(1);
-		isPaused = false;
+		if(health > 0) isPaused = false;
 	}
 	
 	public void  StopMovingForward ()

@@ -35,9 +35,9 @@ public class AlienBoss : MonoBehaviour
 		pos.y = 2.82f;
 		transform.position = pos;
 			
-		// About a 1 in 99 chance per frame, so the boss attacks far more often than regular
-		// aliens.
-		if(!isAttacking && Random.Range(1,100) == 50){
+		// About a 1 in 99 chance per frame while alive, so the boss attacks far more often than
+		// regular aliens.
+		if(!isAttacking && health > 0 && Random.Range(1,100) == 50){
 			isAttacking = true;
 			StartCoroutine (Pause ());
 			alienMesh.animation.Play("attack");
@@ -61,7 +61,7 @@ public class AlienBoss : MonoBehaviour
 	public IEnumerator  Pause (){
 		isPaused = true;
 		yield return new WaitForSeconds(1);
-		isPaused = false;
+		if(health > 0) isPaused = false;
 	}
 	
 	public void  StopMovingForward ()
@@ -90,7 +90,7 @@ public class AlienBoss : MonoBehaviour
     	}else{
 			StartCoroutine (Pause ());
 			yield return new WaitForSeconds(1);
-        	alienMesh.animation.Play("walk");
+        	if(health > 0) alienMesh.animation.Play("walk");
     	}
     }
     

@@ -215,6 +215,25 @@ public class MainTests
 		Assert.Contains("sound grunt from Player", Engine.log);
 		Assert.True(GameScript.showGuiBloodSplatter);
 		Assert.All(Play.Tagged("Alien"), a => Assert.True(a.transform.position.z > 3));
+
+		GameScript.health = 100000;
+		GameScript.ammo = 100000;
+		// Under this seed one alien rolls its attack just before it is killed.
+		UnityEngine.Random.seed = 6;
+		var dying = new Dictionary<GameObject, Vector3>();
+		Assert.True(Play.Until(() =>
+		{
+			Play.Fire();
+			foreach (var dead in Play.Tagged("Alien").Where(a => Play.Playing(a, "monsterprefab") == "die"))
+				if (!dying.ContainsKey(dead))
+					dying[dead] = dead.transform.position;
+			Assert.All(dying.Where(d => Engine.objects.Contains(d.Key)), d =>
+			{
+				Assert.Equal(d.Value, d.Key.transform.position);
+				Assert.Equal("die", Play.Playing(d.Key, "monsterprefab"));
+			});
+			return dying.Count == 10;
+		}, 120));
 	}
 
 	[Fact]
@@ -289,10 +308,13 @@ public class MainTests
 		Assert.True(bossShots > 0);
 		Assert.Equal(300, bossHits);
 
-		var pickups = Play.Tagged("PickupAmmo").Length + Play.Tagged("PickupGrenade").Length;
-		Host.Wait(5);
+		var deadAt = boss.transform.position;
+		Assert.False(Play.Until(() => !boss.transform.position.Equals(deadAt) || Play.Playing(boss, "CaveWorm") != "dead"
+			|| Engine.objects.Any(g => g.name == "WeaponBoss" && seen.Add(g)), 4.9f));
+		Host.Wait(0.1f);
 		Assert.True(GameScript.isBossDead);
 		Assert.DoesNotContain(boss, Engine.objects);
+		var pickups = Play.Tagged("PickupAmmo").Length + Play.Tagged("PickupGrenade").Length;
 		Host.Wait(1.5f);
 		Assert.Equal(pickups, Play.Tagged("PickupAmmo").Length + Play.Tagged("PickupGrenade").Length);
 		Assert.True(Play.Until(() => Engine.scene == "AllLevelComplete", 4));

@@ -76,9 +76,9 @@ public class ButtonFire : MonoBehaviour
 	
 	public IEnumerator  MuzzleFlashOn (){
 		// A random roll angle makes each muzzle flash look different.
-		float rotatateAngle = Random.Range(0.0f, 360.0f);
+		float rotateAngle = Random.Range(0.0f, 360.0f);
 		Vector3 angles = muzzleFlashHolder.transform.localEulerAngles;
-		angles.z = rotatateAngle;
+		angles.z = rotateAngle;
    		muzzleFlashHolder.transform.localEulerAngles = angles;
 		// The crosshair is hidden for the 0.05 second flash and then shown again.
 		muzzleFlash.active = true;

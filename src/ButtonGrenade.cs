@@ -41,10 +41,10 @@ public class ButtonGrenade : MonoBehaviour
 		Vector3 pos = myCamera.position;
 		// The grenade spawns 0.7 units below the camera so it starts below the view.
 		pos.y = pos.y - 0.7f;
-		GameObject bullet = (GameObject)Instantiate(grenadePrefab, pos, Quaternion.identity);
+		GameObject grenade = (GameObject)Instantiate(grenadePrefab, pos, Quaternion.identity);
 		// Force is up 4 and forward 6 in camera space, scaled by 100, giving an upward arc in the
 		// facing direction.
 		Vector3 theForce = myCamera.TransformDirection(0, 4, 6);
-		bullet.rigidbody.AddForce(theForce * 100);
+		grenade.rigidbody.AddForce(theForce * 100);
 	}
 }

@@ -11,20 +11,14 @@ public class CameraMap : MonoBehaviour
 	void Update ()
 	{
 		// Position
-		float x = player.position.x;
 		Vector3 position = transform.position;
-		position.x = x;
-		transform.position = position;
-
-		float z = player.position.z;
-		position = transform.position;
-		position.z = z;
+		position.x = player.position.x;
+		position.z = player.position.z;
 		transform.position = position;
 
 		// Rotation
-		float y = player.eulerAngles.y;
 		Vector3 eulerAngles = transform.eulerAngles;
-		eulerAngles.y = y;
+		eulerAngles.y = player.eulerAngles.y;
 		transform.eulerAngles = eulerAngles;
 	}
 }

@@ -110,7 +110,7 @@ public class GameScript : MonoBehaviour
 		if(level == 4)
 		{
 			Instantiate(telePortalPrefab, new Vector3(100, 3.73f, 180), Quaternion.identity);
-			var alienBossObj = (GameObject)Instantiate(alienBossPrefab, new Vector3(100, 3, 180), Quaternion.identity);
+			Instantiate(alienBossPrefab, new Vector3(100, 3, 180), Quaternion.identity);
 		}
 	}
 	

@@ -130,9 +130,8 @@ public class GameScriptOld : MonoBehaviour
 					lastSpawned = (GameObject)Instantiate(alienPrefab, telePortal.transform.position, Quaternion.identity);
 					
 				// Whatever rand is, every alien appears at the portal's x and z, lifted to y 30.
-				int yPos = 30;
 				Vector3 position = lastSpawned.transform.position;
-				position.y = yPos;
+				position.y = 30;
 				lastSpawned.transform.position = position;
 				
 				GameScript.numAliens++;

@@ -12,9 +12,8 @@ public class GunElevate : MonoBehaviour {
 	void Update () {
 		// Copies the raw x component of the camera's quaternion. The gun's other components stay
 		// as they were.
-		float x = myCamera.transform.rotation.x;
 		Quaternion rotation = transform.rotation;
-		rotation.x = x;
+		rotation.x = myCamera.transform.rotation.x;
 		transform.rotation = rotation;
 	}
 }

@@ -27,7 +27,7 @@ public class PlayerManager : MonoBehaviour
 	{
 		// The gun sways only when the stick is pushed more than half way forward or back. Between
 		// -0.5 and 0.5 it stays still.
-		if (joystickLeft.position.y > 0.5f || !(joystickLeft.position.y >= -0.5f))
+		if (joystickLeft.position.y > 0.5f || joystickLeft.position.y < -0.5f)
 		{
 			gun.animation.Play("GunSway");
 		}

@@ -30,11 +30,11 @@ public class ZombieForce : MonoBehaviour
 			isRight = !isRight;
 			if (isRight)
 			{
-				rigidbody.AddForce((Vector3.right) * 1000);
+				rigidbody.AddForce(Vector3.right * 1000);
 			}
 			else
 			{
-				rigidbody.AddForce((Vector3.left) * 1000);
+				rigidbody.AddForce(Vector3.left * 1000);
 			}
 		}
 	}

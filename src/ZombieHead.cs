@@ -27,7 +27,7 @@ public class ZombieHead : MonoBehaviour
 	{
 		// Facing the player first makes the forward step move toward it at one unit per second.
 		transform.LookAt(player);
-		transform.Translate((Vector3.forward) * Time.deltaTime);
+		transform.Translate(Vector3.forward * Time.deltaTime);
 	}
 	
 	public virtual void DestroySelf()

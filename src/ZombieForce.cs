@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class ZombieForce : MonoBehaviour
@@ -21,7 +19,7 @@ public class ZombieForce : MonoBehaviour
 	public virtual void Update()
 	{
 		counter += Time.deltaTime;
-		Debug.Log(RuntimeServices.op_Addition("counter ", counter));
+		Debug.Log("counter " + counter);
 		// Every 5 seconds the direction flips and a single 1000-unit push is applied, so the body
 		// goes right first, then left.
 		if (counter > 5)

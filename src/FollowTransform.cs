@@ -24,8 +24,4 @@ public class FollowTransform : MonoBehaviour
 			thisTransform.forward = targetTransform.forward;
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -54,8 +54,4 @@ public class PlayerManager : MonoBehaviour
 			gameScript.SendMessage("SetText");
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -91,8 +91,4 @@ public class Reset : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -9,8 +9,4 @@ public class Teleportal : MonoBehaviour
 		// The object removes itself one second after it appears.
 		Destroy(gameObject, 1);
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

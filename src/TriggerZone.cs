@@ -20,8 +20,4 @@ public class TriggerZone : MonoBehaviour
 			transform.FindChild("door").SendMessage("DoorCheck");
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -11,8 +11,4 @@ public class WalkSounder : MonoBehaviour
 		// Plays a one-shot at the current position, so the sound does not follow the object.
 		AudioSource.PlayClipAtPoint(footstep, transform.position);
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

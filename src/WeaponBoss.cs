@@ -26,8 +26,4 @@ public class WeaponBoss : MonoBehaviour
 			Destroy(gameObject);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

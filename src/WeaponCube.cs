@@ -26,8 +26,4 @@ public class WeaponCube : MonoBehaviour
 			Destroy(gameObject);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -28,8 +28,4 @@ public class ZombieBiped : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -36,8 +36,4 @@ public class ZombieForce : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

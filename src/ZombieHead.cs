@@ -51,8 +51,4 @@ public class ZombieHead : MonoBehaviour
 			Destroy(transform.parent.gameObject);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -115,7 +115,7 @@ public static class Scenes
 		manager.gameScript = holder;
 		manager.joystickLeft = Pad("Joystick", 20, 20, 160, 160, typeof(Joystick)).GetComponent<Joystick>();
 		var script = holder.GetComponent(levelScript);
-		levelScript.GetField("guiBloodSplatter").SetValue(script, Pad("GuiBloodSpatter", 0, 0, 800, 480, typeof(GuiBloodSpatter)));
+		levelScript.GetField("guiBloodSplatter").SetValue(script, Pad("GuiBloodSpatter", 0, 0, Screen.width, Screen.height, typeof(GuiBloodSpatter)));
 		levelScript.GetField("alienPrefab").SetValue(script, Alien());
 		return holder;
 	}

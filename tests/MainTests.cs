@@ -250,13 +250,13 @@ public class MainTests
 		Assert.Equal(2, GameScript.level);
 		Assert.Equal(2, PlayerPrefs.GetInt("AlienCounterStrike_Level"));
 		Host.Tap(475, 291);
-		Host.Wait(0.02f);
+		Host.Wait(Time.deltaTime);
 		Assert.Equal("Level: 2", Play.Text("guiTextStatus"));
 
 		GameScript.level = 1;
 		Engine.Load("Menu");
 		Host.Tap(400, 370);
-		Host.Wait(0.02f);
+		Host.Wait(Time.deltaTime);
 		Assert.Equal("Level: 2", Play.Text("guiTextStatus"));
 	}
 
@@ -338,7 +338,7 @@ public class MainTests
 		camera.eulerAngles = new Vector3(20, 0, 0);
 		Player.transform.position = new Vector3(50, 1, 30);
 		Player.transform.eulerAngles = new Vector3(0, 90, 0);
-		Host.Wait(0.02f);
+		Host.Wait(Time.deltaTime);
 		Assert.Equal(camera.rotation.x, gun.rotation.x);
 		var map = Play.Named("Map Camera").transform;
 		Assert.Equal(new Vector3(50, 100, 30), map.position);

@@ -20,7 +20,7 @@ public class OtherScenesTests
 		Engine.Load("Zombie");
 		var door = Play.Named("door");
 		Assert.True(door.active);
-		Host.Wait(0.02f);
+		Host.Wait(Time.deltaTime);
 		Assert.False(door.active);
 	}
 
@@ -52,7 +52,7 @@ public class OtherScenesTests
 		Play.Load("Zombie");
 		GameScript.numAliens = 3;
 		Play.Named("ZombieHead").SendMessage("DestroySelf");
-		Host.Wait(0.02f);
+		Host.Wait(Time.deltaTime);
 		Assert.Equal(2, GameScript.numAliens);
 		Assert.NotNull(Play.Named("BloodSplatter"));
 		Assert.Single(Play.Tagged("PickupAmmo"));

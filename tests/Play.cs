@@ -26,7 +26,7 @@ static class Play
 		Engine.quit = false;
 		Engine.log.Clear();
 		Engine.Load(scene);
-		Host.Wait(0.02f);
+		Host.Wait(Time.deltaTime);
 	}
 
 	public static GameObject Named(string name)
